@@ -1,0 +1,79 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using Microsoft.Office.Tools.Ribbon;
+
+namespace nebula
+{
+    [DebuggerNonUserCode]
+    [GeneratedCode("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "16.0.0.0")]
+    internal sealed class ThisRibbonCollection : RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(RibbonFactory factory)
+            : base(factory)
+        {
+        }
+
+        internal nebula Ribbon1
+        {
+            get { return this.GetRibbon<nebula>(); }
+        }
+    }
+
+    [DebuggerNonUserCode]
+    [GeneratedCode("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "16.0.0.0")]
+    internal sealed class Globals
+    {
+        private static ThisAddIn _ThisAddIn;
+        private static Microsoft.Office.Tools.Excel.ApplicationFactory _factory;
+        private static ThisRibbonCollection _ThisRibbonCollection;
+
+        private Globals()
+        {
+        }
+
+        internal static ThisAddIn ThisAddIn
+        {
+            get { return _ThisAddIn; }
+            set
+            {
+                if (_ThisAddIn == null)
+                {
+                    _ThisAddIn = value;
+                }
+                else
+                {
+                    throw new NotSupportedException();
+                }
+            }
+        }
+
+        internal static Microsoft.Office.Tools.Excel.ApplicationFactory Factory
+        {
+            get { return _factory; }
+            set
+            {
+                if (_factory == null)
+                {
+                    _factory = value;
+                }
+                else
+                {
+                    throw new NotSupportedException();
+                }
+            }
+        }
+
+        internal static ThisRibbonCollection Ribbons
+        {
+            get
+            {
+                if (_ThisRibbonCollection == null)
+                {
+                    _ThisRibbonCollection = new ThisRibbonCollection(_factory.GetRibbonFactory());
+                }
+                return _ThisRibbonCollection;
+            }
+        }
+    }
+}
