@@ -12,6 +12,7 @@ using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.XSSF.Util;
+using ICell = NPOI.SS.UserModel.ICell;
 using System.Text;
 
 namespace nebula
@@ -424,14 +425,9 @@ namespace nebula
                     }
                     sb.Append("  " + sheetName + "\r\n");
 
-                    ICell tempCell;
-
-                    ICell remarkCell;
-
                     int lastRowNum = sheet.LastRowNum;
                     // Row 0 holds the column titles, and data rows start at 1.
                     List<ICell> titleCells = sheet.GetRow(0).Cells;
-                    int cellNum = titleCells.Count;
                     // LastRowNum is zero-based and includes the last row, hence the <=.
                     for (int j = 1; j <= lastRowNum; j++)
                     {
@@ -464,148 +460,11 @@ namespace nebula
                                 {
                                     string desStr = itemArr[2 * k];
                                     string weightStr = itemArr[2 * k + 1];
-                                    // preWeight keeps the entered value for "!" tiers, and weight
-                                    // is the copy that gets rounded.
-                                    double preWeight = double.Parse(weightStr);
-                                    double weight = double.Parse(weightStr);
-
-                                    // Column 1 names how the entered weight is rounded before the
-                                    // tier lookup. An empty or unknown remark leaves the weight as
-                                    // entered.
-                                    remarkCell = dataRow.GetCell(1); // 获取备注第二列
-                                    if(remarkCell != null && !string.IsNullOrEmpty(remarkCell.StringCellValue))
+                                    double weight;
+                                    double? sum = calQuoteFee(dataRow, titleCells, weightStr, out weight);
+                                    if (sum != null)
                                     {
-                                        String remarkStr = remarkCell.StringCellValue;
-                                        switch (remarkStr)
-                                        {
-                                            case "四舍五入":
-                                                // The weight is rounded through decimal to two
-                                                // places, with halves going away from zero. For
-                                                // example, 2.345 becomes 2.35.
-                                                weight = (double)Math.Round((decimal)weight, 2, MidpointRounding.AwayFromZero);
-                                                break;
-                                            case "向上取整":
-                                                weight = Math.Ceiling(weight);
-                                                break;
-                                            case "向下取整":
-                                                weight = Math.Floor(weight);
-                                                break;
-                                            case "0.1进位":
-                                                weight = nebula.oPointOneCarry(weight);
-                                                break;
-                                            case "0.5进位":
-                                                weight = nebula.oPointFiveCarry(weight);
-                                                break;
-                                            default:
-                                                break;
-                                        }
-
-                                    }
-
-                                    // Columns 0 and 1 hold the destinations and the rounding
-                                    // remark, so tiers start at column 2. Only columns whose title
-                                    // contains 重量 are tiers. Each tier cell is an upper bound, and
-                                    // the first bound not below the weight wins, so bounds must
-                                    // rise from left to right.
-                                    for (int titleSize = 2; titleSize < cellNum; titleSize++)
-                                    {
-                                        //如果不匹配跳出这次计算
-                                        string Title = titleCells.ElementAt(titleSize).StringCellValue;
-
-                                        if (!Title.Trim().Contains("重量"))
-                                        {
-                                            continue;
-                                        }
-                                        else
-                                        {
-                                            // 如果不存在这个价格, 判断是否为"降序", 如果是,往前降级计算
-                                            tempCell = dataRow.GetCell(titleSize);
-                                            if (tempCell == null)
-                                            {
-                                                // An empty tier cell ends the search for this row,
-                                                // so later tiers are never reached and this
-                                                // destination gets no fee line from the row.
-                                                break;
-                                            }
-                                            // Numeric cells are switched to text so that bounds
-                                            // and prices can all be read through StringCellValue
-                                            // and parsed with double.Parse. This changes the cell
-                                            // type in the loaded workbook.
-                                            tempCell.SetCellType(CellType.String);
-
-                                            String tStr = tempCell.StringCellValue;
-                                            if (tStr == null)
-                                            {
-                                                break;
-                                            }
-                                            String tStrTmp = tStr;
-                                            bool descOrder = tStrTmp.Trim().Contains("!");
-                                            // 计算个首重量 如果是降序打折的接着判断, 并且用首重原始值计算
-                                            double ccWeight = (descOrder ? preWeight : weight);
-                                            String ttStr = descOrder ? tStrTmp.Trim().Replace("!", "") : tStrTmp;
-
-                                            // 找到的重量比区间小就跳过
-                                            double ttTmp = double.Parse(ttStr);
-                                            if (ttTmp < ccWeight)
-                                            {
-                                                continue;
-                                            }
-
-                                            // These defaults apply when the start-weight cell is
-                                            // empty: extra weight is counted from 1 kg with a
-                                            // divisor of 1.
-                                            double fromPrice = 1; // 起始公斤数
-                                            double weight_cost_mutil = 1; // 收费倍重
-                                            double fee = 0.0; // 费用
-                                            double extralFee = 0; // 额外费用
-                                            // 重量单元格往右移动1列就是价格
-                                            ICell tempItemCell = dataRow.GetCell(titleSize + 1);
-                                            tempItemCell.SetCellType(CellType.String);
-
-                                            string cellStr = tempItemCell.StringCellValue;
-                                            if (!cellStr.Contains("+"))
-                                            {
-                                                fee = double.Parse(cellStr);
-                                            }
-                                            else
-                                            {
-                                                //存在额外费用
-                                                string[] feeArr = cellStr.Split(new string[] { "+" }, StringSplitOptions.None);
-                                                fee = double.Parse(feeArr[0]);
-                                                extralFee = double.Parse(feeArr[1]);
-                                            }
-
-                                            // 起抛重量读取, 格式X+Y, X为持续重量, Y为收费重量
-                                            ICell preInitCell = dataRow.GetCell(titleSize + 2);
-                                            if (preInitCell != null)
-                                            {
-
-                                                preInitCell.SetCellType(CellType.String);
-                                                if (!string.IsNullOrEmpty(preInitCell.StringCellValue))
-                                                {
-
-                                                    string preDefStr = preInitCell.StringCellValue;
-                                                    if (preDefStr.Contains("+"))
-                                                    {
-                                                        string[] preDefArr = preDefStr.Split(new string[] { "+" }, StringSplitOptions.None);
-                                                    
-                                                        fromPrice = double.Parse(preDefArr[0]);
-                                                        weight_cost_mutil = double.Parse(preDefArr[1]);
-                                                    }
-                                                    else
-                                                    {
-                                                        fromPrice = double.Parse(preDefStr);
-                                                    }
-                                                }
-                                            }
-
-                                            // 计算金额
-                                            double sum = (extralFee == 0) ? fee : fee + (weight - fromPrice) * extralFee / weight_cost_mutil;
-                                            sb.Append("    " + desStr + weight.ToString() + "kg = " + sum.ToString() + "元\r\n");
-                                            // Only the first matching tier is charged for each
-                                            // destination-weight pair in a row.
-                                            break;
-                                        }
+                                        sb.Append("    " + desStr + weight.ToString() + "kg = " + sum.ToString() + "元\r\n");
                                     }
 
                                 }
@@ -630,6 +489,166 @@ namespace nebula
             }
             
             
+        }
+
+        /// <summary>
+        /// 按报价中的一行计算一个重量的费用, 报价列表算费与报价算费共用
+        /// </summary>
+        /// <param name="dataRow">报价行, 第一列是目的地, 第二列是备注</param>
+        /// <param name="titleCells">报价表第一行的标题</param>
+        /// <param name="weightStr">填写的重量</param>
+        /// <param name="weight">按备注取整后的重量</param>
+        /// <returns>费用, 该行没有可用的重量区间时返回null</returns>
+        public static double? calQuoteFee(IRow dataRow, List<ICell> titleCells, string weightStr, out double weight)
+        {
+            ICell tempCell;
+
+            ICell remarkCell;
+
+            int cellNum = titleCells.Count;
+            // preWeight keeps the entered value for "!" tiers, and weight
+            // is the copy that gets rounded.
+            double preWeight = double.Parse(weightStr);
+            weight = double.Parse(weightStr);
+
+            // Column 1 names how the entered weight is rounded before the
+            // tier lookup. An empty or unknown remark leaves the weight as
+            // entered.
+            remarkCell = dataRow.GetCell(1); // 获取备注第二列
+            if(remarkCell != null && !string.IsNullOrEmpty(remarkCell.StringCellValue))
+            {
+                String remarkStr = remarkCell.StringCellValue;
+                switch (remarkStr)
+                {
+                    case "四舍五入":
+                        // The weight is rounded through decimal to two
+                        // places, with halves going away from zero. For
+                        // example, 2.345 becomes 2.35.
+                        weight = (double)Math.Round((decimal)weight, 2, MidpointRounding.AwayFromZero);
+                        break;
+                    case "向上取整":
+                        weight = Math.Ceiling(weight);
+                        break;
+                    case "向下取整":
+                        weight = Math.Floor(weight);
+                        break;
+                    case "0.1进位":
+                        weight = nebula.oPointOneCarry(weight);
+                        break;
+                    case "0.5进位":
+                        weight = nebula.oPointFiveCarry(weight);
+                        break;
+                    default:
+                        break;
+                }
+
+            }
+
+            // Columns 0 and 1 hold the destinations and the rounding
+            // remark, so tiers start at column 2. Only columns whose title
+            // contains 重量 are tiers. Each tier cell is an upper bound, and
+            // the first bound not below the weight wins, so bounds must
+            // rise from left to right.
+            for (int titleSize = 2; titleSize < cellNum; titleSize++)
+            {
+                //如果不匹配跳出这次计算
+                string Title = titleCells.ElementAt(titleSize).StringCellValue;
+
+                if (!Title.Trim().Contains("重量"))
+                {
+                    continue;
+                }
+                else
+                {
+                    // 如果不存在这个价格, 判断是否为"降序", 如果是,往前降级计算
+                    tempCell = dataRow.GetCell(titleSize);
+                    if (tempCell == null)
+                    {
+                        // An empty tier cell ends the search for this row,
+                        // so later tiers are never reached and this
+                        // destination gets no fee line from the row.
+                        break;
+                    }
+                    // Numeric cells are switched to text so that bounds
+                    // and prices can all be read through StringCellValue
+                    // and parsed with double.Parse. This changes the cell
+                    // type in the loaded workbook.
+                    tempCell.SetCellType(CellType.String);
+
+                    String tStr = tempCell.StringCellValue;
+                    if (tStr == null)
+                    {
+                        break;
+                    }
+                    String tStrTmp = tStr;
+                    bool descOrder = tStrTmp.Trim().Contains("!");
+                    // 计算个首重量 如果是降序打折的接着判断, 并且用首重原始值计算
+                    double ccWeight = (descOrder ? preWeight : weight);
+                    String ttStr = descOrder ? tStrTmp.Trim().Replace("!", "") : tStrTmp;
+
+                    // 找到的重量比区间小就跳过
+                    double ttTmp = double.Parse(ttStr);
+                    if (ttTmp < ccWeight)
+                    {
+                        continue;
+                    }
+
+                    // These defaults apply when the start-weight cell is
+                    // empty: extra weight is counted from 1 kg with a
+                    // divisor of 1.
+                    double fromPrice = 1; // 起始公斤数
+                    double weight_cost_mutil = 1; // 收费倍重
+                    double fee = 0.0; // 费用
+                    double extralFee = 0; // 额外费用
+                    // 重量单元格往右移动1列就是价格
+                    ICell tempItemCell = dataRow.GetCell(titleSize + 1);
+                    tempItemCell.SetCellType(CellType.String);
+
+                    string cellStr = tempItemCell.StringCellValue;
+                    if (!cellStr.Contains("+"))
+                    {
+                        fee = double.Parse(cellStr);
+                    }
+                    else
+                    {
+                        //存在额外费用
+                        string[] feeArr = cellStr.Split(new string[] { "+" }, StringSplitOptions.None);
+                        fee = double.Parse(feeArr[0]);
+                        extralFee = double.Parse(feeArr[1]);
+                    }
+
+                    // 起抛重量读取, 格式X+Y, X为持续重量, Y为收费重量
+                    ICell preInitCell = dataRow.GetCell(titleSize + 2);
+                    if (preInitCell != null)
+                    {
+
+                        preInitCell.SetCellType(CellType.String);
+                        if (!string.IsNullOrEmpty(preInitCell.StringCellValue))
+                        {
+
+                            string preDefStr = preInitCell.StringCellValue;
+                            if (preDefStr.Contains("+"))
+                            {
+                                string[] preDefArr = preDefStr.Split(new string[] { "+" }, StringSplitOptions.None);
+                            
+                                fromPrice = double.Parse(preDefArr[0]);
+                                weight_cost_mutil = double.Parse(preDefArr[1]);
+                            }
+                            else
+                            {
+                                fromPrice = double.Parse(preDefStr);
+                            }
+                        }
+                    }
+
+                    // 计算金额
+                    double sum = (extralFee == 0) ? fee : fee + (weight - fromPrice) * extralFee / weight_cost_mutil;
+                    // Only the first matching tier is charged for each
+                    // destination-weight pair in a row.
+                    return sum;
+                }
+            }
+            return null;
         }
 
         /// <summary>

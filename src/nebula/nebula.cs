@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Management;
@@ -19,10 +20,20 @@ namespace nebula
         internal RibbonGroup group1;
         internal RibbonGroup group3;
         internal RibbonGroup group4;
+        internal RibbonButton button2;
+        internal RibbonButton button1;
+        internal RibbonButton 报价维护;
+        internal RibbonButton button3;
+        internal RibbonButton button5;
+        internal RibbonButton button8;
+        internal RibbonGallery gallery1;
+        internal RibbonButton button7;
 
         private IContainer components = null;
 
         public static string addinVersion = "1.0.0";
+        /** 激活与更新服务器地址, 取自配置项 serverUrl */
+        public static String serverUrl = ConfigurationManager.AppSettings["serverUrl"] ?? "https://activation.example";
         
         /** 插件的根目录 */
         public static String rootDirPath = Directory.GetCurrentDirectory();
@@ -549,7 +560,7 @@ namespace nebula
 
         public static bool isActive()
         {
-            string url = "https://activation.example/chargapp/tools/excelAddIn/isActive";
+            string url = serverUrl + "/chargapp/tools/excelAddIn/isActive";
             Dictionary<string,string> param = new Dictionary<string, string>();
             param.Add("mac",GetMacAddress());
             String res = HttpPost(url,Newtonsoft.Json.JsonConvert.SerializeObject(param));
