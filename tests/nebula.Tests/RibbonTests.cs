@@ -79,7 +79,7 @@ namespace nebula.Tests
         [Fact]
         public void MD5Encrypt32_gives_lowercase_hex()
         {
-            Assert.Equal("900150983cd24fb0d6963f7d28e17f72", nebula.MD5Encrypt32("abc"));
+            Run(() => Assert.Equal("900150983cd24fb0d6963f7d28e17f72", nebula.MD5Encrypt32("abc")));
         }
     }
 }

@@ -25,8 +25,7 @@ namespace nebula.Tests
             int port = FreePort();
             Server server = new Server(port, newestVersion);
             server.Start();
-            nebula.serverUrl = "http://127.0.0.1:" + port;
-            try { Run(action); }
+            try { Run(() => { nebula.serverUrl = "http://127.0.0.1:" + port; action(); }); }
             finally { server.Stop(); }
         }
 
@@ -54,9 +53,10 @@ namespace nebula.Tests
             System.Collections.Generic.List<string> messages;
             WithServer("1.0.0", () => Assert.Equal("已是最新版本", UpdateResult(out messages)));
             WithServer("1.2.0", () => Assert.Equal("发现新版本 1.2.0，请前往官网下载更新", UpdateResult(out messages)));
-            nebula.serverUrl = "http://127.0.0.1:" + FreePort();
+            int closedPort = FreePort();
             Run(() =>
             {
+                nebula.serverUrl = "http://127.0.0.1:" + closedPort;
                 Assert.Equal("检测更新失败", UpdateResult(out messages));
                 Assert.NotEmpty(Assert.Single(messages));
             });
