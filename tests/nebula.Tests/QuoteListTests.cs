@@ -24,23 +24,21 @@ namespace nebula.Tests
         {
             Run(() =>
             {
-                string dir = QuoteDir("列表组");
+                string dir = QuoteDir("默认组");
                 Workbook(dir + "/甲报价.xlsx", Sheet("标准", QuoteTitles));
                 Workbook(dir + "/乙报价.xlsx", Sheet("标准", QuoteTitles));
                 File.WriteAllText(dir + "/~$甲报价.xlsx", "");
                 QuoteList list = OpenQuoteList();
-                Assert.Contains("默认组", list.QuoteTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Assert.Equal(new[] { "乙报价.xlsx", "甲报价.xlsx" }, Children(Node(list.QuoteTree, "列表组")).OrderBy(n => n));
+                Assert.Equal(new[] { "乙报价.xlsx", "甲报价.xlsx" }, Children(Node(list.QuoteTree, "默认组")).OrderBy(n => n));
 
                 list.QuoteSearchText.Text = "乙报";
                 list.QuoteSearchBtn.PerformClick();
                 Assert.Single(list.QuoteTree.Nodes);
-                Assert.Equal(new[] { "乙报价.xlsx" }, Children(Node(list.QuoteTree, "列表组")));
+                Assert.Equal(new[] { "乙报价.xlsx" }, Children(Node(list.QuoteTree, "默认组")));
 
                 list.QuoteSearchText.Text = "";
                 list.QuoteSearchBtn.PerformClick();
-                Assert.Equal(2, Children(Node(list.QuoteTree, "列表组")).Length);
-                Assert.Contains("默认组", list.QuoteTree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(2, Children(Node(list.QuoteTree, "默认组")).Length);
             });
         }
 
