@@ -175,13 +175,13 @@ namespace nebula
                     {
                         continue;
                     }
-                    // 有特快列时使用与其同名的报价表
-                    ISheet quoteSheet = defaultSheet;
-                    if (expCol >= 0 && row.GetCell(expCol) != null && quote.GetSheet(row.GetCell(expCol).ToString().Trim()) != null)
+                    // 有特快列时使用与其同名的报价表, 没有这个表时用默认的报价表
+                    ISheet quoteSheet = null;
+                    if (expCol >= 0 && row.GetCell(expCol) != null)
                     {
                         quoteSheet = quote.GetSheet(row.GetCell(expCol).ToString().Trim());
                     }
-                    double? fee = findFee(quoteSheet, destination, weightStr);
+                    double? fee = findFee(quoteSheet ?? defaultSheet, destination, weightStr);
                     if (fee != null)
                     {
                         (row.GetCell(mnyCol) ?? row.CreateCell(mnyCol)).SetCellValue(fee.Value);
