@@ -3,6 +3,7 @@
 // 帮助教程（下拉库）先让用户选一项再触发 Click。关闭窗口即退出。
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Office.Tools.Excel;
 using Microsoft.Office.Tools.Ribbon;
@@ -18,6 +19,11 @@ namespace ExcelHost
             new nebula.ThisAddIn(new ApplicationFactory());
             nebula.nebula ribbon = new nebula.nebula();
             ribbon.PerformLoad();
+            // 像 Excel 一样，插件窗体事件中的异常不会结束宿主，只写到标准错误
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+            {
+                Console.Error.WriteLine(e.Exception.GetType().Name + ": " + e.Exception.Message);
+            };
             Application.Run(CreateWindow(ribbon));
         }
 
