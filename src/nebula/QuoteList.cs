@@ -312,9 +312,9 @@ namespace nebula
                     return;
                 }
                 string[] strArr = { };
-                // Lines split on "\r\n", the line break a multiline TextBox produces. Blank lines
-                // are dropped.
-                strArr = inputText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                // Lines split on "\r\n" and on "\n", the line breaks a multiline TextBox produces
+                // on Windows and under Mono. Blank lines are dropped.
+                strArr = inputText.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string splitStr in strArr)
                 {
                     string[] itemArr = splitStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
@@ -404,7 +404,7 @@ namespace nebula
             {
                 string inputText = inputContent.Text;
                 string[] strArr = { };
-                String[] splitChar = new String[] { "\r\n" };
+                String[] splitChar = new String[] { "\r\n", "\n" };
                 strArr = inputText.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
                 if (sb == null)
                 {

@@ -140,8 +140,9 @@ namespace nebula.Tests
                 Workbook(QuoteDir("算费组") + "/报价.xlsx", Sheet("面单费用", QuoteTitles), Sheet("标准", FeeRows));
                 QuoteList list = OpenQuoteList();
                 list.QuoteTree.SelectedNode = Node(list.QuoteTree, "算费组", "报价.xlsx");
-                list.inputContent.Text = "上海 0.5 江苏 2.4951\r\n北京 1.5\r\n\r\n天津 2.9\r\n重庆 1.41\r\n成都 2.3\r\n广州 1.2\r\n火星 1";
-                list.CalBtn.PerformClick();
+                // Mono 的多行文本框以 "\n" 换行
+                list.inputContent.Text = "上海 0.5 江苏 2.4951\n北京 1.5\r\n\r\n天津 2.9\r\n重庆 1.41\r\n成都 2.3\r\n广州 1.2\r\n火星 1";
+                Assert.Empty(Messages(() => list.CalBtn.PerformClick()));
                 Assert.Equal("\r\n报价.xlsx\r\n  标准\r\n    上海0.5kg = 5元\r\n    江苏2.5kg = 8元\r\n    北京2kg = 9元\r\n"
                     + "    天津2kg = 7元\r\n    重庆1.5kg = 6元\r\n    成都2.5kg = 8元\r\n    广州1kg = 8元\r\n", list.outputContent.Text);
             });
