@@ -33,7 +33,7 @@ namespace nebula
                 this.PendingDeleteFileName.Text = QuoteList.quoteList.QuoteTree.SelectedNode.Text;
             }
             // 如果是目录需要删除的话
-            if (QuoteList.quoteList.QuoteTree.SelectedNode.Parent == null)
+            if (QuoteList.quoteList.QuoteTree.SelectedNode != null && QuoteList.quoteList.QuoteTree.SelectedNode.Parent == null)
             {
                 this.isDeleteLabel.Text = "该文件属于目录，目录下的所有文件也将删除，删除后将不会撤销，是否确认删除！";
             }
@@ -47,6 +47,11 @@ namespace nebula
         /// </summary>
         private void ComfirmDeleteFile(object sender, EventArgs e)
         {
+            if (QuoteList.quoteList.QuoteTree.SelectedNode == null)
+            {
+                MessageBox.Show("请先选择需要删除的报价");
+                return;
+            }
             try
             {
                 // 获取点击的文件所属目录名称

@@ -218,7 +218,7 @@ namespace nebula
                         {
                             // The match is a case-sensitive substring test on the file name.
                             // Folders with no matching file are left out.
-                            if (!file.Name.Contains(searchKeyword)) 
+                            if (!file.Name.Contains(searchKeyword) || file.Name.StartsWith("~$")) 
                             {
                                 continue;
                             } 
@@ -242,6 +242,7 @@ namespace nebula
                 if (QuoteTree.Nodes.Count == 0)
                 {
                     // With no match the tree stays empty and nothing is selected.
+                    renameBtn.Enabled = false;
                     return;
                 }
                 QuoteTree.SelectedNode = QuoteTree.Nodes[0];
@@ -328,6 +329,11 @@ namespace nebula
                 }
 
 
+                if (QuoteTree.SelectedNode == null)
+                {
+                    MessageBox.Show("请先选择需要算费的报价");
+                    return;
+                }
                 StringBuilder sb = new StringBuilder();
                 string nodeName = QuoteTree.SelectedNode.Text;
 
@@ -386,7 +392,6 @@ namespace nebula
             {
 
                 MessageBox.Show(e1.Message);
-                throw;
             }
             
 
@@ -450,7 +455,7 @@ namespace nebula
                         foreach (string splitStr in strArr)
                         {
                             //匹配SplitStr
-                            string[] itemArr = splitStr.Split(' ');
+                            string[] itemArr = splitStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
                             int loopLong = itemArr.Length / 2;
                             // Each input line may hold several destination-weight pairs. Even
                             // positions are destinations and odd positions are weights.
@@ -505,7 +510,8 @@ namespace nebula
 
             ICell remarkCell;
 
-            int cellNum = titleCells.Count;
+            // 标题行只含有内容的单元格, 按列号查找标题, 中间有空白标题时后面的列不会错位
+            int cellNum = titleCells.Count == 0 ? 0 : titleCells.Last().ColumnIndex + 1;
             // preWeight keeps the entered value for "!" tiers, and weight
             // is the copy that gets rounded.
             double preWeight = double.Parse(weightStr);
@@ -552,7 +558,8 @@ namespace nebula
             for (int titleSize = 2; titleSize < cellNum; titleSize++)
             {
                 //如果不匹配跳出这次计算
-                string Title = titleCells.ElementAt(titleSize).StringCellValue;
+                ICell titleCell = titleCells.FirstOrDefault(c => c.ColumnIndex == titleSize);
+                string Title = titleCell == null ? "" : titleCell.StringCellValue;
 
                 if (!Title.Trim().Contains("重量"))
                 {
@@ -576,7 +583,7 @@ namespace nebula
                     tempCell.SetCellType(CellType.String);
 
                     String tStr = tempCell.StringCellValue;
-                    if (tStr == null)
+                    if (string.IsNullOrWhiteSpace(tStr))
                     {
                         break;
                     }
@@ -602,6 +609,10 @@ namespace nebula
                     double extralFee = 0; // 额外费用
                     // 重量单元格往右移动1列就是价格
                     ICell tempItemCell = dataRow.GetCell(titleSize + 1);
+                    if (tempItemCell == null)
+                    {
+                        break;
+                    }
                     tempItemCell.SetCellType(CellType.String);
 
                     string cellStr = tempItemCell.StringCellValue;
@@ -659,7 +670,11 @@ namespace nebula
         private void OpenFile(object sender, MouseEventArgs e)
         {
             string parentNodeName = "";
-           
+            // 没有选中报价时不打开
+            if (QuoteTree.SelectedNode == null)
+            {
+                return;
+            }
             if (QuoteTree.SelectedNode.Parent != null)
             {
                 parentNodeName = QuoteTree.SelectedNode.Parent.Text;

@@ -6,6 +6,7 @@ using System.Diagnostics.Eventing.Reader;
 using Office = Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.IO;
+using System.Linq;
 
 namespace nebula
 {
@@ -62,7 +63,8 @@ namespace nebula
                 {
                     if (nextFolder.Name.Equals(parentName))
                     {
-                        foreach (FileInfo fileInfo in nextFolder.GetFiles())
+                        // ~$开头的文件排在前面，先确认文件没有打开再重命名
+                        foreach (FileInfo fileInfo in nextFolder.GetFiles().OrderByDescending(f => f.Name.StartsWith("~$")))
                         {
                             // 如果修改目录下存在文件名以~$开头，则说明该文件正在打开着
                             if (fileInfo.Name.StartsWith("~$"))
@@ -76,6 +78,11 @@ namespace nebula
                             // 执行重命名操作
                             if (fileInfo.Name.Equals(fileName))
                             {
+                                if (File.Exists(nextFolder.FullName + "//" + newName + ".xlsx"))
+                                {
+                                    MessageBox.Show("报价【" + newName + "】已存在");
+                                    return;
+                                }
                                 File.Move(fileInfo.FullName, nextFolder.FullName + "//" + newName + ".xlsx");
                             }
                         }

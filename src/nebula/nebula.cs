@@ -36,7 +36,7 @@ namespace nebula
         public static String serverUrl = ConfigurationManager.AppSettings["serverUrl"] ?? "https://activation.example";
         
         /** 插件的根目录 */
-        public static String rootDirPath = Directory.GetCurrentDirectory();
+        public static String rootDirPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
         /** 报价组存放的基础目录 */
         public static String quoteBaseDirPath = rootDirPath+"\\算费星\\报价组";
         /** 用于存放要计算的文件的目录 */
@@ -266,7 +266,8 @@ namespace nebula
             IWorkbook workbook = WorkbookFactory.Create(strategyTemplateFilePath);
             ISheet sheet = workbook.GetSheetAt(0);
 
-            int rowCount = sheet.PhysicalNumberOfRows;
+            // 中间有空行时有内容的行数小于最后一行的行号, 按最后一行的行号读取
+            int rowCount = sheet.LastRowNum + 1;
             // Rows 0 and 1 are never read; data starts at row 2.
             for (int i = 2; i < rowCount; i++)
             {

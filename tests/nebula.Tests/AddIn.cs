@@ -41,6 +41,8 @@ namespace nebula.Tests
                     AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy",
                         BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
                     setup.ApplicationBase = setup.ApplicationBase.TrimEnd('/') + "/";
+                    // 插件在自己的目录下建立算费星文件夹，每次测试运行从没有该文件夹开始
+                    if (Directory.Exists(setup.ApplicationBase + "算费星")) Directory.Delete(setup.ApplicationBase + "算费星", true);
                     new ThisAddIn(new ApplicationFactory());
                     Ribbon = new nebula();
                     Messages(() => Ribbon.PerformLoad());
@@ -109,7 +111,7 @@ namespace nebula.Tests
             return file == null ? node : node.Nodes.Cast<TreeNode>().Single(n => n.Text == file);
         }
 
-        /// <summary>写一个 xlsx：每个表一组行，null 为空单元格</summary>
+        /// <summary>写一个 xlsx：每个表一组行，null 为空行或空单元格</summary>
         public static void Workbook(string path, params KeyValuePair<string, string[][]>[] sheets)
         {
             XSSFWorkbook workbook = new XSSFWorkbook();
@@ -118,6 +120,7 @@ namespace nebula.Tests
                 NPOI.SS.UserModel.ISheet created = workbook.CreateSheet(sheet.Key);
                 for (int r = 0; r < sheet.Value.Length; r++)
                 {
+                    if (sheet.Value[r] == null) continue;
                     NPOI.SS.UserModel.IRow row = created.CreateRow(r);
                     for (int c = 0; c < sheet.Value[r].Length; c++)
                     {

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static nebula.Tests.AddIn;
@@ -35,6 +36,12 @@ namespace nebula.Tests
                 list.QuoteSearchBtn.PerformClick();
                 Assert.Single(list.QuoteTree.Nodes);
                 Assert.Equal(new[] { "乙报价.xlsx" }, Children(Node(list.QuoteTree, "默认组")));
+
+                list.QuoteTree.SelectedNode = Node(list.QuoteTree, "默认组", "乙报价.xlsx");
+                list.QuoteSearchText.Text = "无此报价";
+                list.QuoteSearchBtn.PerformClick();
+                Assert.Empty(list.QuoteTree.Nodes);
+                Assert.False(list.renameBtn.Enabled);
 
                 list.QuoteSearchText.Text = "";
                 list.QuoteSearchBtn.PerformClick();
@@ -89,11 +96,12 @@ namespace nebula.Tests
         }
 
         [Fact]
-        public void Forms_refuse_an_empty_name_or_an_existing_one()
+        public void Forms_refuse_empty_or_existing_names_open_quotes_and_no_selection()
         {
             Run(() =>
             {
                 Workbook(QuoteDir("拒绝组") + "/已有.xlsx", Sheet("标准", QuoteTitles));
+                Workbook(QuoteDir("拒绝组") + "/别的.xlsx", Sheet("标准", QuoteTitles));
                 QuoteList list = OpenQuoteList();
                 list.QuoteTree.SelectedNode = Node(list.QuoteTree, "拒绝组", "已有.xlsx");
 
@@ -110,6 +118,14 @@ namespace nebula.Tests
 
                 list.renameBtn.PerformClick();
                 Assert.Equal(new[] { "请填写需要新的名称" }, Messages(() => Click(Open<RenameNodeForm>(), "RenameSubmitBtn")));
+                Find<TextBox>(Open<RenameNodeForm>(), "RenameText").Text = "别的";
+                Assert.Equal(new[] { "报价【别的】已存在" }, Messages(() => Click(Open<RenameNodeForm>(), "RenameSubmitBtn")));
+                // 报价在 Excel 中打开着：不论锁文件在目录中排在前后，都先提示关闭，不改名
+                list.QuoteTree.SelectedNode = Node(list.QuoteTree, "拒绝组", "别的.xlsx");
+                File.WriteAllText(QuoteDir("拒绝组") + "/~$别的.xlsx", "");
+                Find<TextBox>(Open<RenameNodeForm>(), "RenameText").Text = "改名";
+                Assert.Equal(new[] { "重命名之前请先把【别的.xlsx】文件关闭" }, Messages(() => Click(Open<RenameNodeForm>(), "RenameSubmitBtn")));
+                File.Delete(QuoteDir("拒绝组") + "/~$别的.xlsx");
 
                 list.copyFileBtn.PerformClick();
                 Assert.Equal(new[] { "请填写新报价的名称" }, Messages(() => Click(Open<RenameQuoteFileNameForm>(), "CopySubmitBtn")));
@@ -117,7 +133,15 @@ namespace nebula.Tests
                 Assert.Equal(new[] { "报价【已有】已存在" }, Messages(() => Click(Open<RenameQuoteFileNameForm>(), "CopySubmitBtn")));
                 list.QuoteTree.SelectedNode = Node(list.QuoteTree, "拒绝组");
                 Assert.Equal(new[] { "请先选择需要复制的报价" }, Messages(() => Click(Open<RenameQuoteFileNameForm>(), "CopySubmitBtn")));
-                Assert.Equal(new[] { "已有.xlsx" }, Directory.GetFiles(QuoteDir("拒绝组")).Select(Path.GetFileName));
+
+                // Windows 上搜索不到报价时树被清空，没有选中的结点
+                list.QuoteTree.SelectedNode = null;
+                Assert.Equal(new[] { "请先选择需要算费的报价" }, Messages(() => list.CalBtn.PerformClick()));
+                typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(list.QuoteTree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0) });
+                list.DeleteBtn.PerformClick();
+                Assert.Equal(new[] { "请先选择需要删除的报价" }, Messages(() => Click(Open<DeleteConfirmForm>(), "YesBtn")));
+                Assert.Equal(new[] { "别的.xlsx", "已有.xlsx" }, Directory.GetFiles(QuoteDir("拒绝组")).Select(Path.GetFileName).OrderBy(n => n));
             });
         }
 
@@ -141,7 +165,7 @@ namespace nebula.Tests
                 QuoteList list = OpenQuoteList();
                 list.QuoteTree.SelectedNode = Node(list.QuoteTree, "算费组", "报价.xlsx");
                 // Mono 的多行文本框以 "\n" 换行
-                list.inputContent.Text = "上海 0.5 江苏 2.4951\n北京 1.5\r\n\r\n天津 2.9\r\n重庆 1.41\r\n成都 2.3\r\n广州 1.2\r\n火星 1";
+                list.inputContent.Text = "上海 0.5 江苏  2.4951\n北京 1.5\r\n\r\n天津 2.9\r\n重庆 1.41\r\n成都 2.3\r\n广州 1.2\r\n火星 1";
                 Assert.Empty(Messages(() => list.CalBtn.PerformClick()));
                 Assert.Equal("\r\n报价.xlsx\r\n  标准\r\n    上海0.5kg = 5元\r\n    江苏2.5kg = 8元\r\n    北京2kg = 9元\r\n"
                     + "    天津2kg = 7元\r\n    重庆1.5kg = 6元\r\n    成都2.5kg = 8元\r\n    广州1kg = 8元\r\n", list.outputContent.Text);
@@ -154,11 +178,11 @@ namespace nebula.Tests
             Run(() =>
             {
                 Workbook(QuoteDir("整组") + "/一号.xlsx", Sheet("标准", FeeRows));
-                Workbook(QuoteDir("整组") + "/二号.xlsx", Sheet("标准", QuoteTitles, new[] { "上海", null, "30", "12" }));
+                Workbook(QuoteDir("整组") + "/二号.xlsx", Sheet("标准", new[] { "目的地", null, null, "重量", "价格" }, new[] { "上海", null, null, "30", "12" }));
                 QuoteList list = OpenQuoteList();
                 list.QuoteTree.SelectedNode = Node(list.QuoteTree, "整组");
                 list.inputContent.Text = "上海 0.5";
-                list.CalBtn.PerformClick();
+                Assert.Empty(Messages(() => list.CalBtn.PerformClick()));
                 Assert.Contains("一号.xlsx\r\n  标准\r\n    上海0.5kg = 5元\r\n", list.outputContent.Text);
                 Assert.Contains("二号.xlsx\r\n  标准\r\n    上海0.5kg = 12元\r\n", list.outputContent.Text);
 

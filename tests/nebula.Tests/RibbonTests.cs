@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -15,7 +16,8 @@ namespace nebula.Tests
         {
             Run(() =>
             {
-                string root = Directory.GetCurrentDirectory() + "/算费星/";
+                string root = AppDomain.CurrentDomain.BaseDirectory + "算费星/";
+                Assert.False(Directory.Exists(Directory.GetCurrentDirectory() + "/算费星"));
                 Assert.True(Directory.Exists(root + "报价组/默认组"));
                 Assert.True(File.Exists(root + "模板文件/MatchingStrategy.xlsx"));
                 Assert.True(File.Exists(root + "模板文件/QuoteTemplate.xlsx"));
@@ -27,6 +29,19 @@ namespace nebula.Tests
                 Assert.Equal(new[] { "特快", "快递类型" }, nebula.expList);
                 RibbonGallery gallery = (RibbonGallery)Button("帮助教程");
                 Assert.Equal(new[] { "安装与激活", "报价维护与试算", "单个客户算费", "多个客户批量算费" }, gallery.Items.Select(i => i.Label));
+
+                // 匹配设置中间有空行时，空行后面的标题也读取
+                string strategy = nebula.strategyTemplateFilePath.Replace('\\', '/');
+                byte[] original = File.ReadAllBytes(strategy);
+                List<string> loaded = new List<string>(nebula.dstList);
+                Workbook(strategy, Sheet("匹配", new string[0], new string[0], new[] { "目的地" }, null, new[] { "收件地" }));
+                nebula.dstList.Clear();
+                nebula.initStrategyData();
+                List<string> read = new List<string>(nebula.dstList);
+                nebula.dstList.Clear();
+                nebula.dstList.AddRange(loaded);
+                File.WriteAllBytes(strategy, original);
+                Assert.Equal(new[] { "目的地", "收件地" }, read);
             });
         }
 
