@@ -13,7 +13,7 @@ namespace Noise
         private const int PRECISION_VALUE = 1 << PRECISION_SHIFT;
         private const int PRECISION_SHIFT_TO_BYTE_RANGE = 4;
 
-        private const float PRECISION_VALUE_FLOAT = 4096;
+        private const float PRECISION_VALUE_FLOAT = PRECISION_VALUE;
         /// <summary>
         /// Mask that clears the 12 fraction bits; for negatives this rounds toward minus infinity,
         /// e.g. -0.5 (-2048) becomes -4096.
@@ -31,7 +31,7 @@ namespace Noise
         /// A, i, j, k, u, v, w are shared static state between noise and K, so calls are not
         /// reentrant or thread-safe.
         /// </summary>
-        private static int[] A = new int[(int)3];
+        private static int[] A = new int[3];
 
         private static int i;
         private static int j;

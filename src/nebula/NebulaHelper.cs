@@ -48,7 +48,7 @@ namespace Nebula
             Random rand = new Random();
 
             
-            int two = Noise.Noise3Fast.Fix((int)2);
+            int two = Noise.Noise3Fast.Fix(2);
             
             // Maps the longer side to fixed-point 2.0; e.g. max 512 gives 8192/512 = 16 per pixel.
             // A max above 8192 gives 0 and a flat image.
@@ -56,8 +56,6 @@ namespace Nebula
             int yfactor = two / max;
        
             
-            DateTime begin = DateTime.Now;
-
             // Age selects a z-slice; offsets of 3, 4 and 5 give the colour channels separate
             // slices.
             int time1 = Noise.Noise3Fast.Fix(time);
@@ -65,8 +63,8 @@ namespace Nebula
             int time3 = Noise.Noise3Fast.Fix(time + 4f);
             int time4 = Noise.Noise3Fast.Fix(time + 5f);
 
-            int alpha = Noise.Noise3Fast.Fix((int)2);
-            int beta = Noise.Noise3Fast.Fix((int)2);
+            int alpha = Noise.Noise3Fast.Fix(2);
+            int beta = Noise.Noise3Fast.Fix(2);
 
             PrecompExpFilter (cover, sharpness);
 
@@ -106,15 +104,13 @@ namespace Nebula
                     int X = x * xfactor;
                     int Y = y * yfactor;
 
-                    float X2 = Noise.Noise3Fast.Unfix(X);
-                    float Y2 = Noise.Noise3Fast.Unfix(Y);
                     byte overall = Noise.Noise3Fast.PerlinNoise3D(X, Y, time1, alpha, beta, 7);
                     
                     overall = _expFilter[overall];
                     
                     // Fully covered pixels are left opaque black, skipping the three colour
                     // lookups.
-                    if (overall == (int)0)
+                    if (overall == 0)
                     {
                         result[position] =
                             unchecked((int)0xff000000);

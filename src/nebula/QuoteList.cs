@@ -51,27 +51,25 @@ namespace nebula
                 DirectoryInfo[] dirInfo = quoteWorkDir.GetDirectories(); 
                 foreach (DirectoryInfo dir in dirInfo)
                 {
-                    DirectoryInfo dirTmp = dir;
                     // 把文件夹添加到列表中
                     TreeNode treeNode1 = new TreeNode();
-                    treeNode1.Text = dirTmp.Name;
+                    treeNode1.Text = dir.Name;
                     // 查找该文件夹下面是否存在文件, 如果存在遍历添加
-                    int fileArrLength = dirTmp.GetFiles().Length;
+                    int fileArrLength = dir.GetFiles().Length;
                     if (fileArrLength > 0)
                     {
                         // Only files directly inside each folder are listed. Deeper subfolders are
                         // ignored.
-                        foreach (FileInfo file in dirTmp.GetFiles())
+                        foreach (FileInfo file in dir.GetFiles())
                         {
-                            FileInfo fileTmp = file;
                             TreeNode treeNode2 = new TreeNode();
                             // These are Office lock files, which appear only while a quote is
                             // open.
-                            if (fileTmp.Name.StartsWith("~$"))
+                            if (file.Name.StartsWith("~$"))
                             {
                                 continue; // 防止office创建临时文件被加载进去
                             }
-                            treeNode2.Text = fileTmp.Name;
+                            treeNode2.Text = file.Name;
                             treeNode1.Nodes.Add(treeNode2);
                         }
                     }
@@ -205,16 +203,15 @@ namespace nebula
                 DirectoryInfo[] dirInfo = quoteWorkDir.GetDirectories();
                 foreach (DirectoryInfo dir in dirInfo)
                 {
-                    DirectoryInfo dirTmp = dir;
                     // 把文件夹添加到列表中
                     TreeNode treeNode1 = new TreeNode();
-                    treeNode1.Text = dirTmp.Name;
+                    treeNode1.Text = dir.Name;
                     // 查找该文件夹下面是否存在文件, 如果存在遍历添加
-                    int fileArrLength = dirTmp.GetFiles().Length;
+                    int fileArrLength = dir.GetFiles().Length;
                     if (fileArrLength > 0)
                     {
 
-                        foreach (FileInfo file in dirTmp.GetFiles())
+                        foreach (FileInfo file in dir.GetFiles())
                         {
                             // The match is a case-sensitive substring test on the file name.
                             // Folders with no matching file are left out.
@@ -222,9 +219,8 @@ namespace nebula
                             {
                                 continue;
                             } 
-                            FileInfo fileTmp = file;
                             TreeNode treeNode2 = new TreeNode();
-                            treeNode2.Text = fileTmp.Name;
+                            treeNode2.Text = file.Name;
                             treeNode1.Nodes.Add(treeNode2);
                         }
                         // 搜索到内容才显示文件夹, 并且选中默认报价
@@ -312,10 +308,9 @@ namespace nebula
                     MessageBox.Show("请填写目的省份和重量");
                     return;
                 }
-                string[] strArr = { };
                 // Lines split on "\r\n" and on "\n", the line breaks a multiline TextBox produces
                 // on Windows and under Mono. Blank lines are dropped.
-                strArr = inputText.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] strArr = inputText.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string splitStr in strArr)
                 {
                     string[] itemArr = splitStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
@@ -408,9 +403,8 @@ namespace nebula
             try
             {
                 string inputText = inputContent.Text;
-                string[] strArr = { };
                 String[] splitChar = new String[] { "\r\n", "\n" };
-                strArr = inputText.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
+                string[] strArr = inputText.Split(splitChar, StringSplitOptions.RemoveEmptyEntries);
                 if (sb == null)
                 {
                     sb = new StringBuilder();
@@ -451,7 +445,7 @@ namespace nebula
                         // Column 0 lists destinations separated by single spaces. An entered
                         // destination must equal one of them exactly.
                         string destinations = nameCell.StringCellValue;
-                        string[] destinationArr = (destinations.Split(' '));
+                        string[] destinationArr = destinations.Split(' ');
                         foreach (string splitStr in strArr)
                         {
                             //匹配SplitStr
@@ -587,11 +581,10 @@ namespace nebula
                     {
                         break;
                     }
-                    String tStrTmp = tStr;
-                    bool descOrder = tStrTmp.Trim().Contains("!");
+                    bool descOrder = tStr.Trim().Contains("!");
                     // 计算个首重量 如果是降序打折的接着判断, 并且用首重原始值计算
                     double ccWeight = (descOrder ? preWeight : weight);
-                    String ttStr = descOrder ? tStrTmp.Trim().Replace("!", "") : tStrTmp;
+                    String ttStr = descOrder ? tStr.Trim().Replace("!", "") : tStr;
 
                     // 找到的重量比区间小就跳过
                     double ttTmp = double.Parse(ttStr);

@@ -542,7 +542,7 @@ namespace nebula
             byte[] bytes = Encoding.UTF8.GetBytes(data);
             httpWebRequest.Proxy = null;
             httpWebRequest.ContentType = "application/json";
-            httpWebRequest.ContentLength =(long) bytes.Length;
+            httpWebRequest.ContentLength = bytes.Length;
             httpWebRequest.Method = "POST";
             httpWebRequest.Timeout = 20000;
  
