@@ -57,11 +57,11 @@ namespace nebula
                 // 获取点击的文件所属目录名称
                 string parentName = QuoteList.quoteList.QuoteTree.SelectedNode.Text;
                 // 是否只删除目录下的单个文件
-                bool isDir = false;
+                bool isFile = false;
                 if (QuoteList.quoteList.QuoteTree.SelectedNode.Parent != null)
                 {
                     parentName = QuoteList.quoteList.QuoteTree.SelectedNode.Parent.Text;
-                    isDir = true;
+                    isFile = true;
                 }
                 // 获取点击的文件名称
                 string fileName = QuoteList.quoteList.QuoteTree.SelectedNode.Text;
@@ -75,7 +75,7 @@ namespace nebula
                         foreach (FileInfo fileInfo in nextFolder.GetFiles())
                         {
                             // 如果目录下存在文件名以~$开头，则说明该文件正在打开着
-                            if ((isDir && fileName.Equals(fileInfo.Name.Replace("~$", "")) && fileInfo.Name.StartsWith("~$")) || (!isDir && fileInfo.Name.StartsWith("~$")))
+                            if ((isFile && fileName.Equals(fileInfo.Name.Replace("~$", "")) && fileInfo.Name.StartsWith("~$")) || (!isFile && fileInfo.Name.StartsWith("~$")))
                             {
                                 MessageBox.Show("删除之前请先把【" + fileInfo.Name.Replace("~$", "") + "】文件关闭");
                                 return;
@@ -91,7 +91,7 @@ namespace nebula
                         foreach (FileInfo fileInfo in nextFolder.GetFiles())
                         {
                             
-                            if (isDir)
+                            if (isFile)
                             {
                                 if (fileInfo.Name.Equals(fileName))
                                 {
@@ -106,7 +106,7 @@ namespace nebula
                                 File.Delete(fileInfo.FullName);
                             }
                         }
-                        if (!isDir)
+                        if (!isFile)
                         {
                             // 说明删除目录
                             Directory.Delete(nextFolder.FullName);

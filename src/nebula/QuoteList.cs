@@ -52,8 +52,8 @@ namespace nebula
                 foreach (DirectoryInfo dir in dirInfo)
                 {
                     // 把文件夹添加到列表中
-                    TreeNode treeNode1 = new TreeNode();
-                    treeNode1.Text = dir.Name;
+                    TreeNode dirNode = new TreeNode();
+                    dirNode.Text = dir.Name;
                     // 查找该文件夹下面是否存在文件, 如果存在遍历添加
                     int fileArrLength = dir.GetFiles().Length;
                     if (fileArrLength > 0)
@@ -62,19 +62,19 @@ namespace nebula
                         // ignored.
                         foreach (FileInfo file in dir.GetFiles())
                         {
-                            TreeNode treeNode2 = new TreeNode();
+                            TreeNode fileNode = new TreeNode();
                             // These are Office lock files, which appear only while a quote is
                             // open.
                             if (file.Name.StartsWith("~$"))
                             {
                                 continue; // 防止office创建临时文件被加载进去
                             }
-                            treeNode2.Text = file.Name;
-                            treeNode1.Nodes.Add(treeNode2);
+                            fileNode.Text = file.Name;
+                            dirNode.Nodes.Add(fileNode);
                         }
                     }
 
-                    this.QuoteTree.Nodes.Add(treeNode1);
+                    this.QuoteTree.Nodes.Add(dirNode);
                 }
                 // 默认初始化列表
                 if (QuoteTree.Nodes.Count > 0)
@@ -204,8 +204,8 @@ namespace nebula
                 foreach (DirectoryInfo dir in dirInfo)
                 {
                     // 把文件夹添加到列表中
-                    TreeNode treeNode1 = new TreeNode();
-                    treeNode1.Text = dir.Name;
+                    TreeNode dirNode = new TreeNode();
+                    dirNode.Text = dir.Name;
                     // 查找该文件夹下面是否存在文件, 如果存在遍历添加
                     int fileArrLength = dir.GetFiles().Length;
                     if (fileArrLength > 0)
@@ -219,14 +219,14 @@ namespace nebula
                             {
                                 continue;
                             } 
-                            TreeNode treeNode2 = new TreeNode();
-                            treeNode2.Text = file.Name;
-                            treeNode1.Nodes.Add(treeNode2);
+                            TreeNode fileNode = new TreeNode();
+                            fileNode.Text = file.Name;
+                            dirNode.Nodes.Add(fileNode);
                         }
                         // 搜索到内容才显示文件夹, 并且选中默认报价
-                        if (treeNode1.Nodes.Count > 0)
+                        if (dirNode.Nodes.Count > 0)
                         {
-                            this.QuoteTree.Nodes.Add(treeNode1);
+                            this.QuoteTree.Nodes.Add(dirNode);
                         }
                        
                     }
@@ -450,10 +450,10 @@ namespace nebula
                         {
                             //匹配SplitStr
                             string[] itemArr = splitStr.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-                            int loopLong = itemArr.Length / 2;
+                            int pairCount = itemArr.Length / 2;
                             // Each input line may hold several destination-weight pairs. Even
                             // positions are destinations and odd positions are weights.
-                            for (int k = 0; k < loopLong; k++)
+                            for (int k = 0; k < pairCount; k++)
                             {
                                 if (destinationArr.Contains(itemArr[2 * k]))
                                 {
@@ -500,7 +500,7 @@ namespace nebula
         /// <returns>费用, 该行没有可用的重量区间时返回null</returns>
         public static double? calQuoteFee(IRow dataRow, List<ICell> titleCells, string weightStr, out double weight)
         {
-            ICell tempCell;
+            ICell tierCell;
 
             ICell remarkCell;
 
@@ -549,21 +549,21 @@ namespace nebula
             // contains 重量 are tiers. Each tier cell is an upper bound, and
             // the first bound not below the weight wins, so bounds must
             // rise from left to right.
-            for (int titleSize = 2; titleSize < cellNum; titleSize++)
+            for (int column = 2; column < cellNum; column++)
             {
                 //如果不匹配跳出这次计算
-                ICell titleCell = titleCells.FirstOrDefault(c => c.ColumnIndex == titleSize);
-                string Title = titleCell == null ? "" : titleCell.StringCellValue;
+                ICell titleCell = titleCells.FirstOrDefault(c => c.ColumnIndex == column);
+                string title = titleCell == null ? "" : titleCell.StringCellValue;
 
-                if (!Title.Trim().Contains("重量"))
+                if (!title.Trim().Contains("重量"))
                 {
                     continue;
                 }
                 else
                 {
                     // 如果不存在这个价格, 判断是否为"降序", 如果是,往前降级计算
-                    tempCell = dataRow.GetCell(titleSize);
-                    if (tempCell == null)
+                    tierCell = dataRow.GetCell(column);
+                    if (tierCell == null)
                     {
                         // An empty tier cell ends the search for this row,
                         // so later tiers are never reached and this
@@ -574,21 +574,21 @@ namespace nebula
                     // and prices can all be read through StringCellValue
                     // and parsed with double.Parse. This changes the cell
                     // type in the loaded workbook.
-                    tempCell.SetCellType(CellType.String);
+                    tierCell.SetCellType(CellType.String);
 
-                    String tStr = tempCell.StringCellValue;
-                    if (string.IsNullOrWhiteSpace(tStr))
+                    String tierStr = tierCell.StringCellValue;
+                    if (string.IsNullOrWhiteSpace(tierStr))
                     {
                         break;
                     }
-                    bool descOrder = tStr.Trim().Contains("!");
+                    bool descOrder = tierStr.Trim().Contains("!");
                     // 计算个首重量 如果是降序打折的接着判断, 并且用首重原始值计算
-                    double ccWeight = (descOrder ? preWeight : weight);
-                    String ttStr = descOrder ? tStr.Trim().Replace("!", "") : tStr;
+                    double compareWeight = (descOrder ? preWeight : weight);
+                    String boundStr = descOrder ? tierStr.Trim().Replace("!", "") : tierStr;
 
                     // 找到的重量比区间小就跳过
-                    double ttTmp = double.Parse(ttStr);
-                    if (ttTmp < ccWeight)
+                    double bound = double.Parse(boundStr);
+                    if (bound < compareWeight)
                     {
                         continue;
                     }
@@ -596,19 +596,19 @@ namespace nebula
                     // These defaults apply when the start-weight cell is
                     // empty: extra weight is counted from 1 kg with a
                     // divisor of 1.
-                    double fromPrice = 1; // 起始公斤数
+                    double fromWeight = 1; // 起始公斤数
                     double weight_cost_mutil = 1; // 收费倍重
                     double fee = 0.0; // 费用
                     double extralFee = 0; // 额外费用
                     // 重量单元格往右移动1列就是价格
-                    ICell tempItemCell = dataRow.GetCell(titleSize + 1);
-                    if (tempItemCell == null)
+                    ICell priceCell = dataRow.GetCell(column + 1);
+                    if (priceCell == null)
                     {
                         break;
                     }
-                    tempItemCell.SetCellType(CellType.String);
+                    priceCell.SetCellType(CellType.String);
 
-                    string cellStr = tempItemCell.StringCellValue;
+                    string cellStr = priceCell.StringCellValue;
                     if (!cellStr.Contains("+"))
                     {
                         fee = double.Parse(cellStr);
@@ -622,7 +622,7 @@ namespace nebula
                     }
 
                     // 起抛重量读取, 格式X+Y, X为持续重量, Y为收费重量
-                    ICell preInitCell = dataRow.GetCell(titleSize + 2);
+                    ICell preInitCell = dataRow.GetCell(column + 2);
                     if (preInitCell != null)
                     {
 
@@ -635,18 +635,18 @@ namespace nebula
                             {
                                 string[] preDefArr = preDefStr.Split(new string[] { "+" }, StringSplitOptions.None);
                             
-                                fromPrice = double.Parse(preDefArr[0]);
+                                fromWeight = double.Parse(preDefArr[0]);
                                 weight_cost_mutil = double.Parse(preDefArr[1]);
                             }
                             else
                             {
-                                fromPrice = double.Parse(preDefStr);
+                                fromWeight = double.Parse(preDefStr);
                             }
                         }
                     }
 
                     // 计算金额
-                    double sum = (extralFee == 0) ? fee : fee + (weight - fromPrice) * extralFee / weight_cost_mutil;
+                    double sum = (extralFee == 0) ? fee : fee + (weight - fromWeight) * extralFee / weight_cost_mutil;
                     // Only the first matching tier is charged for each
                     // destination-weight pair in a row.
                     return sum;

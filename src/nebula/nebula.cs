@@ -338,8 +338,8 @@ namespace nebula
 
         private void openSingleQuoteCalForm(object sender, RibbonControlEventArgs e)
         {
-            SingleQuoteCal multipleQuoteCalFrm = new SingleQuoteCal();
-            multipleQuoteCalFrm.Show();
+            SingleQuoteCal singleQuoteCalFrm = new SingleQuoteCal();
+            singleQuoteCalFrm.Show();
         }
 
         private void openActiveAppForm(object sender, RibbonControlEventArgs e)
@@ -357,8 +357,8 @@ namespace nebula
 
         private void openVersionUpdateForm(object sender, RibbonControlEventArgs e)
         {
-            VersionUpdate quoteList = new VersionUpdate();
-            quoteList.Show();
+            VersionUpdate versionUpdateFrm = new VersionUpdate();
+            versionUpdateFrm.Show();
         }
 
         /**1位进位 */
